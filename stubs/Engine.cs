@@ -155,9 +155,9 @@ namespace UnityEngine
 
         internal static void Awake(GameObject obj)
         {
-            foreach (Component component in obj.components.ToArray())
+            foreach (MonoBehaviour behaviour in obj.components.OfType<MonoBehaviour>().ToArray())
             {
-                Call(component, "Awake");
+                Call(behaviour, "Awake");
             }
             foreach (Transform child in obj.transform.children.ToArray())
             {

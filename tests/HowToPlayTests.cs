@@ -88,7 +88,8 @@ public class HowToPlayTests
         Assert.Equal("BACK TO MENU", Text("htp_back"));
         Assert.StartsWith("Player Indicator\n\nPlayer character", Text("htp_text"));
 
-        Run("click htp_back", "click settings_button", "click language_button", "click settings_close");
+        Run("click htp_back");
+        Run(malay);
         Run("click play_button", "click galah_panjang_button", "click gp_how_to_play");
         Assert.Equal("CARA UNTUK BERMAIN", Text("gp_header"));
         Assert.Equal("Kembali ke menu", Text("gp_back_to_menu"));

@@ -98,7 +98,8 @@ public class MainMenuTests
         Run("click page_close");
         Assert.False(Active("game_history"));
 
-        Run("click settings_button", "click language_button", "click settings_close", "click history_galah_panjang");
+        Run(malay);
+        Run("click history_galah_panjang");
         Assert.Equal("Galah Panjang", Text("game_name"));
         Assert.Equal("Sejarah", Text("page_title"));
         Assert.StartsWith("Galah panjang adalah", Text("page_text"));

@@ -11,6 +11,8 @@ using Xunit;
 /// </summary>
 public static class Play
 {
+    public static readonly string[] malay = { "click settings_button", "click language_button", "click settings_close" };
+
     public static void Load(string scene)
     {
         Scenes.Register();

@@ -6,8 +6,6 @@ using static Play;
 
 public class TarikUpihTests
 {
-    static readonly string[] malay = { "click settings_button", "click language_button", "click settings_close" };
-
     static void Race(int level, params string[] before)
     {
         Load("main_menu");
