@@ -3,7 +3,6 @@
 // fly-over that ends at x 87.
 using TMPro;
 using UnityEngine;
-using UnityEngine.UI;
 
 public static partial class Scenes
 {
