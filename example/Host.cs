@@ -158,9 +158,12 @@ public static class Host
             {
                 line.Append(" [image " + obj.GetComponent<Image>().sprite.name + "]");
             }
-            if (animator != null)
+            if (obj.GetComponent<SpriteRenderer>() != null)
             {
                 line.Append(" at (" + obj.transform.position.x.ToString("0.##") + ", " + obj.transform.position.y.ToString("0.##") + ")");
+            }
+            if (animator != null)
+            {
                 line.Append(" " + string.Join(" ", animator.flags.Where(flag => flag.Value).Select(flag => flag.Key)));
             }
             if (line.Length > obj.name.Length)

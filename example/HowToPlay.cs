@@ -35,8 +35,9 @@ public static partial class Scenes
         manager.AddComponent<gp_text>();
         manager.AddComponent<gp_btn>();
         manager.AddComponent<imageset>().image_list = Blanks("image_list", 5);
+        Add<AudioSource>("bg_sound");
 
-        Text("gp_title");
+        manager.AddComponent<htp_menu>().game_title = Text("gp_title");
         Text("gp_header");
         Btn("gp_back_to_menu");
         Text("gp_text_object");

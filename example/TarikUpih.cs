@@ -38,7 +38,6 @@ public static partial class Scenes
         input.game_PauseHandler = pause;
 
         Add<Camera>("main_camera");
-        Add<Camera>("player_camera");
         Add<AudioSource>("bg_sound");
         initial.player_canvas = Obj("player_canvas");
         player.playerSpeed = Text("player_speed", initial.player_canvas);
@@ -95,10 +94,13 @@ public static partial class Scenes
         scoreboard.finishScript = finish;
 
         initial.player_prefab = Character("player_object", "player_skeleton", 1);
+        Add<Camera>("player_camera", initial.player_prefab);
         initial.npc_prefab = Character("npc_object", "npc_skeleton", 1);
         obstacles.obstaclePrefabs = Engine.Prefab(Box("obstacle_object", null, 0, 0, 0.5f, 0.5f));
         obstacles.obstaclePrefabs.AddComponent<obstacle_collision>();
+        obstacles.obstaclePrefabs.AddComponent<SpriteRenderer>();
         boosters.boosterPrefabs = Engine.Prefab(Box("booster_object", null, 0, 0, 0.5f, 0.5f));
         boosters.boosterPrefabs.AddComponent<booster_collision>();
+        boosters.boosterPrefabs.AddComponent<SpriteRenderer>();
     }
 }

@@ -84,7 +84,8 @@ public class countdown : MonoBehaviour
             switch (math.ceil(countdownTime))
             {
                 // Keeps running every frame after this point, so the start settings are applied
-                // again each frame.
+                // again each frame; a rival's run flag follows its move flag, which the finish
+                // line clears.
                 case float n when (n <= -1):
                     {
                         countdown_text.text = ("");
@@ -95,9 +96,9 @@ public class countdown : MonoBehaviour
                         placementHandler.enabled = true;
                         playerAnimator.SetBool("player_run", true);
 
-                        npcAnimatior1.SetBool("player_run", true);
-                        npcAnimatior2.SetBool("player_run", true);
-                        npcAnimatior3.SetBool("player_run", true);
+                        npcAnimatior1.SetBool("player_run", npc_Controller.npc1_move);
+                        npcAnimatior2.SetBool("player_run", npc_Controller.npc2_move);
+                        npcAnimatior3.SetBool("player_run", npc_Controller.npc3_move);
                         break;
                     }
 

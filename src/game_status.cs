@@ -37,8 +37,8 @@ public class game_status : MonoBehaviour
         StartCoroutine(reset_round_qualified());
     }
     /// <summary>
-    /// Order matters: controllers and clock are removed first so the player and chaser freeze
-    /// during the banner.
+    /// Order matters: controllers are turned off and removed, and the clock removed, first so the
+    /// player and chaser freeze from the frame of the touch and during the banner.
     /// </summary>
     IEnumerator reset_round_qualified()
     {
@@ -48,6 +48,8 @@ public class game_status : MonoBehaviour
         player_controller player_controller = GameObject.Find("script_manager").GetComponent<player_controller>();
         npc_controller_gp npc_controller = GameObject.Find("script_manager").GetComponent<npc_controller_gp>();
         npc_controller.action = false;
+        player_controller.enabled = false;
+        npc_controller.enabled = false;
         // round_script adds fresh player, chaser and clock components for the next round.
         Destroy(player_controller);
         Destroy(npc_controller);
@@ -105,6 +107,8 @@ public class game_status : MonoBehaviour
         player_controller player_controller = GameObject.Find("script_manager").GetComponent<player_controller>();
         npc_controller_gp npc_controller = GameObject.Find("script_manager").GetComponent<npc_controller_gp>();
         npc_controller.action = false;
+        player_controller.enabled = false;
+        npc_controller.enabled = false;
         Destroy(player_controller);
         Destroy(npc_controller);
         gp_language language_data = GameObject.Find("script_manager").GetComponent<gp_language>();

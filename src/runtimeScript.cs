@@ -25,6 +25,7 @@ public class runtimeScript : MonoBehaviour
         {
             initialScript.enabled = false;
             countdown.enabled = false;
+            playerController.enabled = false;
             // With timeScale 0, Time.deltaTime-based movement halts, but Update still runs.
             Time.timeScale = 0f;
         }

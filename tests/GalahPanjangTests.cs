@@ -142,6 +142,18 @@ public class GalahPanjangTests
         Assert.Equal("main_menu", Engine.sceneName);
     }
 
+    [Fact]
+    public void AChasersTouchBesideTheBorderScoresTheRoundOnce()
+    {
+        Chase(1);
+        SkipToRound();
+        Run("hold w 1.3", "hold d 3", "wait 1.5", "hold w d 0.2");
+        Assert.Equal("DISQUALIFIED", Text("disqualified"));
+        Assert.Equal(new[] { 1 }, Get<round_data>("script_manager").round);
+        Run("wait 4.5", "hold d 3.5", "wait 4.5", "hold s 1.5", "wait 5");
+        Assert.Equal("Round\n1\n2\n3", Text("round_number"));
+    }
+
     [Theory]
     [InlineData(1, 2f)]
     [InlineData(2, 2.2f)]

@@ -51,7 +51,9 @@ public class HowToPlayTests
     public void GalahPanjangPagesShowTheirPointersHintsAndSprites()
     {
         Load("main_menu");
+        Run("click settings_button", "set volume_slider 0.7", "click settings_close");
         Run("click play_button", "click galah_panjang_button", "click gp_how_to_play");
+        Assert.Equal(0.7f, Get<AudioSource>("bg_sound").volume);
         Animator animator = Get<Animator>("gp_image");
         string[] hints = { "gp_point_round", "gp_point_time", "horizontal", "vertical", null };
         Assert.Equal("GALAH PANJANG", Text("gp_title"));

@@ -90,6 +90,7 @@ public class TarikUpihTests
         Assert.All(rivals.Zip(start), pair => Assert.True(X(pair.First) > pair.Second));
         float limit = 1 + Get<playerController>("script_manager").playerXSpeed + 1.25f;
         Assert.All(new[] { npcs.npc1Xspeed, npcs.npc2Xspeed, npcs.npc3Xspeed }, speed => Assert.InRange(speed, 1f, limit));
+        Assert.All(new[] { 1, 2, 3 }, rival => Assert.True(Get<Animator>("npc_skeleton_" + rival).GetBool("player_run")));
 
         Run("wait 60");
         Assert.False(npcs.npc1_move || npcs.npc2_move || npcs.npc3_move);
@@ -97,6 +98,7 @@ public class TarikUpihTests
         Assert.All(stopped, x => Assert.InRange(x, 84f, 85f));
         Run("wait 1");
         Assert.Equal(stopped, rivals.Select(X));
+        Assert.All(new[] { 1, 2, 3 }, rival => Assert.False(Get<Animator>("npc_skeleton_" + rival).GetBool("player_run")));
     }
 
     [Fact]
@@ -222,14 +224,19 @@ public class TarikUpihTests
         Assert.Equal("Permainan Terhenti", Text("pause_title"));
         Assert.Equal("Kembali Ke Menu", Text("pause_exit"));
         float x = X("npc_object_1");
-        Run("wait 1");
+        float playerX = X("player_object");
+        float speed = Get<playerController>("script_manager").playerXSpeed;
+        Run("wait 1", "press d 10");
         Assert.Equal(x, X("npc_object_1"));
+        Assert.Equal(playerX, X("player_object"));
+        Assert.Equal(speed, Get<playerController>("script_manager").playerXSpeed);
 
         Run("press escape");
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Active("pause_menu"));
         Run("wait 0.5");
         Assert.True(X("npc_object_1") > x);
+        Assert.True(X("player_object") > playerX);
 
         Run("press escape", "click pause_exit");
         Assert.Equal("main_menu", Engine.sceneName);
