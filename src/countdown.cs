@@ -84,8 +84,8 @@ public class countdown : MonoBehaviour
             switch (math.ceil(countdownTime))
             {
                 // Keeps running every frame after this point, so the start settings are applied
-                // again each frame; a rival's run flag follows its move flag, which the finish
-                // line clears.
+                // again each frame; each racer's run flag follows its move or action flag, which
+                // the finish line clears.
                 case float n when (n <= -1):
                     {
                         countdown_text.text = ("");
@@ -94,7 +94,7 @@ public class countdown : MonoBehaviour
                         playerController.enabled = true;
                         npc_Controller.enabled = true;
                         placementHandler.enabled = true;
-                        playerAnimator.SetBool("player_run", true);
+                        playerAnimator.SetBool("player_run", playerController.stopPlayer.playerAction);
 
                         npcAnimatior1.SetBool("player_run", npc_Controller.npc1_move);
                         npcAnimatior2.SetBool("player_run", npc_Controller.npc2_move);

@@ -23,7 +23,8 @@ public class game_pause : MonoBehaviour
 
     void quit_game()
     {
-        // Back to menu
+        // Back to menu; Update sets time scale back to 1 before the menu loads.
+        toggle_pause = false;
         SceneManager.LoadScene("main_menu");
     }
 

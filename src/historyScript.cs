@@ -125,6 +125,7 @@ public class historyScript : MonoBehaviour
     [SerializeField] public GameObject historyCanvas;
     [SerializeField] public TextMeshProUGUI gameNameText; 
     [SerializeField] public TextMeshProUGUI informationText;
+    private float informationFontSize;
     [SerializeField] public TextMeshProUGUI pageInfoText;
     [SerializeField] public TextMeshProUGUI backButton;
 
@@ -157,6 +158,7 @@ public class historyScript : MonoBehaviour
     {
         // gameSelector 0 is Tarik Upih and anything else falls through to Galah Panjang.
         gameNameText.text = gameName[gameSelector];
+        informationText.fontSize = informationFontSize;
 
         if (gameSelector == 0) 
         {
@@ -174,8 +176,8 @@ public class historyScript : MonoBehaviour
                     default:
                         {
                             informationText.text = gameRule;
-                            // Only the rules page sets a smaller font and nothing here restores
-                            // it, so the information pages keep whatever size the rules page left.
+                            // Only the rules page sets a smaller font; the other pages get back
+                            // the size the text had at start.
                             informationText.fontSize = 0.35f;
                             break;
                         }
@@ -258,6 +260,7 @@ public class historyScript : MonoBehaviour
     {
         // Listeners are added once at start; the buttons only change state, and Update draws the
         // result.
+        informationFontSize = informationText.fontSize;
         navigateNext.onClick.AddListener(nextPage);
         navigatePrevious.onClick.AddListener(previousPage);
         closeHistory.onClick.AddListener(closeHistorybtn);
@@ -394,8 +397,12 @@ public class historyScript : MonoBehaviour
 
         historyCanvas.SetActive(toggleGameHistory);
 
-        // The rule list is built only on refresh, so switching language while the page is open
-        // leaves the rules in the old language until it is reopened.
+        // A language change rebuilds the rule list, so an open rules page follows it.
+        if (getLang != languageHandler.langToggle)
+        {
+            refreshGame = true;
+            gameRule = "";
+        }
         getLang = languageHandler.langToggle;
 
         if (refreshGame)

@@ -161,6 +161,12 @@ public class htp_text : MonoBehaviour
 
 
 
+        }else if(htp_menu.game_num == 1){
+            if(htp_language.language == 1){
+                htp_textfield.text = text_lineMY[page_num];
+            }else{
+                htp_textfield.text = text_lineEN[page_num];
+            }
         }else if(htp_menu.game_num != 1){
             SceneManager.LoadScene("main_menu");
             this.enabled = false;

@@ -25,6 +25,7 @@ public class npc_controller_gp : MonoBehaviour
         // Capacity 3 only reserves space; one entry is added per tagged chaser.
         npc_skeleton = new List<GameObject>(3);
         npc_list = GameObject.FindGameObjectsWithTag("character_npc");
+        System.Array.Sort(npc_list, (a, b) => a.transform.position.x.CompareTo(b.transform.position.x));
         player_controller = this.GetComponent<player_controller>();
         // Level 1, 2 or 3 sets chaser speed to 2, 2.2 or 2.5 units per second; other values leave
         // it 0.
@@ -44,8 +45,8 @@ public class npc_controller_gp : MonoBehaviour
             npc_y_speed = 2.5f;
         }
         action = false;
-        // Chaser index follows the order FindGameObjectsWithTag returns, which npc_action maps to
-        // checkpoint numbers.
+        // Chaser index follows the chasers' order along x, which npc_action maps to checkpoint
+        // numbers.
         for (int index = 0; index < npc_list.Length; index++)
         {
             npc_skeleton.Add(npc_list[index].transform.GetChild(0).gameObject);

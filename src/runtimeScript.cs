@@ -49,4 +49,10 @@ public class runtimeScript : MonoBehaviour
             startcountdown = true;
         }
     }
+
+    void OnDestroy()
+    {
+        // Leaving the race while paused must not keep time stopped in the next scene.
+        Time.timeScale = 1f;
+    }
 }

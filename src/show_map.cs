@@ -39,8 +39,9 @@ public class show_map : MonoBehaviour
                 element.SetActive(false);
             }
             
-            // Update runs again before destruction, so the coroutine can start more than once.
+            // Update stops here, so the handover starts once; the coroutine runs on while disabled.
             StartCoroutine(ak());
+            this.enabled = false;
             
         }
         

@@ -53,7 +53,7 @@ public class start_script : MonoBehaviour
             GameObject npc_prefab_instance = Instantiate(npc_prefab, npc_spawn_vectors[index], Quaternion.identity);
             npc_prefab_instance.name = "character_npc";
             npc_prefab_instance.tag = "character_npc";
-            GameObject npc_skeleton = GameObject.Find("npc_skeleton");
+            GameObject npc_skeleton = npc_prefab_instance.transform.GetChild(0).gameObject;
             npc_skeleton.tag = "npc_skeleton";
         }
     }

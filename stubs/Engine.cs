@@ -32,6 +32,10 @@ namespace UnityEngine
 
         public static void Load(string name)
         {
+            foreach (MonoBehaviour behaviour in Behaviours())
+            {
+                Call(behaviour, "OnDestroy");
+            }
             roots.Clear();
             routines.Clear();
             contacts.Clear();

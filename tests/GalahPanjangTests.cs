@@ -173,7 +173,7 @@ public class GalahPanjangTests
     public void EscapePausesTheChaseAndBackToMenuLeaves()
     {
         Chase(1, malay);
-        SkipToRound();
+        Run("press escape", "hold space 0.1", "press escape", "wait 7.1");
         Run("press escape");
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Active("pause_panel"));
@@ -185,7 +185,10 @@ public class GalahPanjangTests
         Run("press escape");
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Active("pause_panel"));
+        Run("hold d 1");
+        Assert.Equal(-9f, At(GameObject.Find("playable_character")).x, 1);
         Run("press escape", "click backtomenu");
         Assert.Equal("main_menu", Engine.sceneName);
+        Assert.Equal(1f, Time.timeScale);
     }
 }

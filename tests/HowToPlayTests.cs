@@ -97,6 +97,11 @@ public class HowToPlayTests
         Assert.Equal("Kembali ke menu", Text("gp_back_to_menu"));
         Assert.StartsWith("Penunjuk Pemain\n\nPusingan permainan", Text("gp_text_object"));
 
+        PlayerPrefs.SetString("game_name", "GALAH PANJANG");
+        Engine.Load("how_to_play");
+        Run("");
+        Assert.Equal("Penunjuk Pemain\n\nPusingan pemain boleh dilihat di hujung kiri bawah skrin", Text("htp_text"));
+
         PlayerPrefs.SetString("game_name", "CONGKAK");
         Engine.Load("how_to_play");
         Run("");

@@ -143,6 +143,7 @@ public class TarikUpihTests
         Assert.False(Active("scoreboard"));
         Run("wait 100");
         Assert.False(Get<stopPlayer>("script_manager").playerAction);
+        Assert.False(Get<Animator>("player_skeleton").GetBool("player_run"));
         Assert.True(Active("scoreboard"));
         float x = X("player_object");
         Run("wait 1");
@@ -240,5 +241,6 @@ public class TarikUpihTests
 
         Run("press escape", "click pause_exit");
         Assert.Equal("main_menu", Engine.sceneName);
+        Assert.Equal(1f, Time.timeScale);
     }
 }
