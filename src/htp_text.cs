@@ -110,9 +110,8 @@ public class htp_text : MonoBehaviour
         
         if(htp_menu.game_num == 0){
 
-            // Length minus Length is always 0, so this branch is the first page, where page_num-1
-            // would be out of range.
-            if (page_num == animationList.Length - animationList.Length){
+            // On the first page, page_num-1 would be out of range.
+            if (page_num == 0){
                 htp_image_animator.SetBool(animationList[page_num],true);
                 htp_image_animator.SetBool(animationList[page_num+1],false);
 
