@@ -44,13 +44,12 @@ public class player_controller : MonoBehaviour
         }
         if (Input.GetKey("s") || Input.GetKey(KeyCode.DownArrow))
         {
-            // Both speeds are 3, so using the x speed for vertical moves gives the same result.
-            current_playable_character_y -= (Time.deltaTime * player_x_speed);
+            current_playable_character_y -= (Time.deltaTime * player_y_speed);
             player_animator.SetBool("character_run", true);
         }
         if (Input.GetKey("a") || Input.GetKey(KeyCode.LeftArrow))
         {
-            current_playable_character_x -= (Time.deltaTime * player_y_speed);
+            current_playable_character_x -= (Time.deltaTime * player_x_speed);
             player_animator.SetBool("character_run", true);
             player_skeleton.GetComponent<SpriteRenderer>().flipX = true;
         }
