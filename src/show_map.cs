@@ -40,13 +40,13 @@ public class show_map : MonoBehaviour
             }
             
             // Update stops here, so the handover starts once; the coroutine runs on while disabled.
-            StartCoroutine(ak());
+            StartCoroutine(hand_over());
             this.enabled = false;
             
         }
         
     }
-    IEnumerator ak()
+    IEnumerator hand_over()
     {
         // After three seconds switches to the player camera and hands over to runtime_script.
         yield return new WaitForSeconds(3);
