@@ -9,11 +9,10 @@ public class obstacle_collision : MonoBehaviour
     {
         if (collision.collider.name == "player_skeleton")
         {
-            GameObject scoreboard = GameObject.Find("script_manager");
-            scoreHandler scoreHandler = scoreboard.GetComponent<scoreHandler>();
+            GameObject scriptManager = GameObject.Find("script_manager");
+            scoreHandler scoreHandler = scriptManager.GetComponent<scoreHandler>();
 
-            GameObject playerObject = GameObject.Find("script_manager");
-            playerController playerController = playerObject.GetComponent<playerController>();
+            playerController playerController = scriptManager.GetComponent<playerController>();
 
             // A hit drops the player to the minimum speed of 1 and counts once toward both the
             // penalty and the displayed total.
