@@ -91,8 +91,8 @@ public class initialScript : MonoBehaviour
                 // Each new rival's child must be renamed at once, because Find would otherwise
                 // return an earlier rival still named npc_skeleton; the countdown and finish code
                 // look up these numbered names.
-                var npcObject2 = GameObject.Find("npc_skeleton");
-                npcObject2.name = ("npc_skeleton_" + instantiateCount.ToString());
+                var npcSkeleton = GameObject.Find("npc_skeleton");
+                npcSkeleton.name = ("npc_skeleton_" + instantiateCount.ToString());
                 instantiateCount++;
             }
         }

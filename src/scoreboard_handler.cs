@@ -52,8 +52,8 @@ public class scoreboard_handler : MonoBehaviour
         round_success = GameObject.Find("round_success").GetComponent<TMP_Text>();
         round_clock = GameObject.Find("round_clock").GetComponent<TMP_Text>();
         back_to_menu = GameObject.Find("back_to_menu").GetComponent<TMP_Text>();
-        Button my_btn = back_to_menu.gameObject.GetComponent<Button>();
-        my_btn.onClick.AddListener(load_menu);
+        Button back_to_menu_button = back_to_menu.gameObject.GetComponent<Button>();
+        back_to_menu_button.onClick.AddListener(load_menu);
 
         round_data round_data = this.gameObject.GetComponent<round_data>();
         // Making the board visible by scale rather than SetActive keeps it findable with
