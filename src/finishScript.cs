@@ -1,7 +1,6 @@
 using UnityEngine;
 using TMPro;
 using UnityEngine.SceneManagement;
-using static finishScript;
 using Unity.Mathematics;
 using UnityEngine.UI;
 
